@@ -26,6 +26,14 @@ namespace WelsaTia
 
         }
 
+        public AntiDashSpring(Vector2 position, Spring.Orientations orientation, bool playerCanUse)
+            : base(position, orientation, playerCanUse)
+        {
+            // Spring's own collider bounces every player.
+            Remove(Get<PlayerCollider>());
+            Add(new PlayerCollider(OnCollide));
+        }
+
         /// <summary>
         /// Maps the three registered entity names to an orientation; any other name throws, so
         /// level data must use one of these names.
