@@ -1,5 +1,6 @@
 using System;
 using Celeste;
+using Celeste.Mod.AntiDashSpring;
 using Microsoft.Xna.Framework;
 using Monocle;
 using WelsaTia;
@@ -44,5 +45,18 @@ public class AntiDashSpringTests
             foreach (string side in new[] { "L", "R", "U" })
                 AssertTouch(side, state, 0, 0, 0, 0, 0);
         AssertTouch("L", 0, 300, 0, 0, 300, 0);
+    }
+
+    [Fact]
+    public void LoadingTheModuleServesWhatTheLoaderFilledIn()
+    {
+        var module = new AntiDashSpringModule();
+        module._Settings = new AntiDashSpringModuleSettings();
+        module._Session = new AntiDashSpringModuleSession();
+        module._SaveData = new AntiDashSpringModuleSaveData();
+        Assert.Same(module, AntiDashSpringModule.Instance);
+        Assert.Same(module._Settings, AntiDashSpringModule.Settings);
+        Assert.Same(module._Session, AntiDashSpringModule.Session);
+        Assert.Same(module._SaveData, AntiDashSpringModule.SaveData);
     }
 }
