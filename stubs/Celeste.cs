@@ -1,5 +1,4 @@
-// Stand-in for the host (Celeste, Monocle, Everest, MonoMod), which no registry serves:
-// only the members the mod calls, with plain behaviour.
+// Stand-in for the host (Celeste, Monocle, Everest, MonoMod): only what the mod calls, kept plain.
 using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;

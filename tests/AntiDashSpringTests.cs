@@ -1,5 +1,6 @@
 using System;
 using Celeste;
+using Celeste.Mod;
 using Celeste.Mod.AntiDashSpring;
 using Microsoft.Xna.Framework;
 using Monocle;
@@ -51,9 +52,9 @@ public class AntiDashSpringTests
     public void LoadingTheModuleServesWhatTheLoaderFilledIn()
     {
         var module = new AntiDashSpringModule();
-        module._Settings = new AntiDashSpringModuleSettings();
-        module._Session = new AntiDashSpringModuleSession();
-        module._SaveData = new AntiDashSpringModuleSaveData();
+        module._Settings = (EverestModuleSettings)Activator.CreateInstance(module.SettingsType);
+        module._Session = (EverestModuleSession)Activator.CreateInstance(module.SessionType);
+        module._SaveData = (EverestModuleSaveData)Activator.CreateInstance(module.SaveDataType);
         Assert.Same(module, AntiDashSpringModule.Instance);
         Assert.Same(module._Settings, AntiDashSpringModule.Settings);
         Assert.Same(module._Session, AntiDashSpringModule.Session);
